@@ -19,9 +19,19 @@ public class MoveFsica : MonoBehaviour
 	public GameObject obj_posaux;
 	public bool carregando = false;
 	public GameObject carregando_obj;
+	public bool clique_esquerdo = false;
+	public bool clique_direito = false;
+	public bool tecla_lanterna = false;
 
 	public virtual void Start()
 	{
+	}
+
+	public virtual void Update()
+	{
+		clique_esquerdo = clique_esquerdo || Input.GetMouseButtonDown(0);
+		clique_direito = clique_direito || Input.GetMouseButtonDown(1);
+		tecla_lanterna = tecla_lanterna || Input.GetKeyDown("l");
 	}
 
 	public virtual void FixedUpdate()
@@ -34,7 +44,7 @@ public class MoveFsica : MonoBehaviour
 				carregando_obj.transform.rotation = transform.rotation;
 				carregando_obj.rigidbody.velocity = Vector3.zero;
 				carregando_obj.rigidbody.angularVelocity = Vector3.zero;
-				if (Input.GetMouseButtonDown(0))
+				if (clique_esquerdo)
 				{
 					carregando = false;
 					carregando_obj.rigidbody.AddRelativeForce(new Vector3(0, 400, 500));
@@ -46,7 +56,7 @@ public class MoveFsica : MonoBehaviour
 			}
 		}
 		GameObject obj_aux = null;
-		if (Input.GetMouseButtonDown(0))
+		if (clique_esquerdo)
 		{
 			Vector3 pos = new Vector3();
 			pos = obj_posaux.transform.position;
@@ -54,7 +64,7 @@ public class MoveFsica : MonoBehaviour
 			obj_aux.name = "Bola";
 			obj_aux.rigidbody.AddRelativeForce(new Vector3(0, 400, 500));
 		}
-		if (Input.GetMouseButtonDown(1))
+		if (clique_direito)
 		{
 			obj_aux = GameObject.CreatePrimitive(PrimitiveType.Sphere);
 			obj_aux.transform.position = transform.position;
@@ -68,7 +78,7 @@ public class MoveFsica : MonoBehaviour
 			obj_aux.AddComponent(typeof(Rigidbody));
 			obj_aux.rigidbody.AddRelativeForce(new Vector3(0, 400, 500));
 		}
-		if (Input.GetKeyDown("l"))
+		if (tecla_lanterna)
 		{
 			if (lanterna.enabled)
 			{
@@ -79,6 +89,9 @@ public class MoveFsica : MonoBehaviour
 				lanterna.enabled = true;
 			}
 		}
+		clique_esquerdo = false;
+		clique_direito = false;
+		tecla_lanterna = false;
 		velocidade_atual = rigidbody.velocity.magnitude;
 		forca.x = Input.GetAxis("Horizontal") * forca_basica;
 		forca.z = Input.GetAxis("Vertical") * forca_basica;

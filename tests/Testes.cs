@@ -168,12 +168,14 @@ public class Testes
 		Assert.Equal(10, m.rigidbody.velocity.z, 3);
 		Assert.True(m.transform.position.z > 0);
 		Assert.Equal(90 * 0.02f, m.transform.eulerAngles.y, 3);
-		Rodar("axis Mouse X 0", "mouse 0", "frame", "mouse 1", "key l", "frame");
+		Rodar("axis Mouse X 0", "mouse 0", "frame", "mouse 1", "key l", "frame 2");
 		Assert.Equal(2, GameObject.cena.FindAll(o => o.name == "Bola").Count);
 		GameObject novo = GameObject.Find("Novo");
 		Assert.Same(m.mat_novo, novo.renderer.material);
 		Assert.True(novo.rigidbody.velocity.z > 0);
 		Assert.False(m.lanterna.enabled);
+		Rodar("mouse 0", "send Jogador FixedUpdate", "frame 2");
+		Assert.Equal(3, GameObject.cena.FindAll(o => o.name == "Bola").Count);
 	}
 
 	[Fact]
@@ -184,7 +186,7 @@ public class Testes
 		MoveFsica m = Script<MoveFsica>("Jogador");
 		Rodar("collide Jogador Bola", "frame 3");
 		Assert.Equal(m.obj_posaux.transform.position, bola.transform.position);
-		Rodar("mouse 0", "frame");
+		Rodar("mouse 0", "frame 2");
 		Assert.False(m.carregando);
 		Assert.Equal(new Vector3(0, 8, 10), bola.rigidbody.velocity);
 	}
