@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class MoveFsica : MonoBehaviour
@@ -105,7 +104,7 @@ public class MoveFsica : MonoBehaviour
 	public virtual void OnCollisionEnter(Collision colisao)
 	{
 		string nome = colisao.gameObject.name;
-		Debug.Log(RuntimeServices.op_Addition("Bateu: ", nome));
+		Debug.Log("Bateu: " + nome);
 		if (nome == "Bola")
 		{
 			carregando = true;
@@ -131,13 +130,13 @@ public class MoveFsica : MonoBehaviour
 	public virtual void OnCollisionExit(Collision colisao)
 	{
 		string nome = colisao.gameObject.name;
-		Debug.Log(RuntimeServices.op_Addition("Saiu de colisao:", nome));
+		Debug.Log("Saiu de colisao:" + nome);
 	}
 
 	public virtual void OnTriggerEnter(Collider colisao)
 	{
 		string nome = colisao.gameObject.name;
-		Debug.Log(RuntimeServices.op_Addition("Entrou em Trigger: ", nome));
+		Debug.Log("Entrou em Trigger: " + nome);
 		if (nome == "Sala")
 		{
 			sol.color = cor_verde;
@@ -162,7 +161,7 @@ public class MoveFsica : MonoBehaviour
 	public virtual void OnTriggerStay(Collider colisao)
 	{
 		string nome = colisao.gameObject.name;
-		Debug.Log(RuntimeServices.op_Addition("ESTOU em Trigger: ", nome));
+		Debug.Log("ESTOU em Trigger: " + nome);
 		if (nome == "Sala")
 		{
 			if (!(rigidbody.velocity.y >= 5))
@@ -172,7 +171,7 @@ public class MoveFsica : MonoBehaviour
 	public virtual void OnTriggerExit(Collider colisao)
 	{
 		string nome = colisao.gameObject.name;
-		Debug.Log(RuntimeServices.op_Addition("SAIU do Trigger: ", nome));
+		Debug.Log("SAIU do Trigger: " + nome);
 		if (nome == "Sala")
 		{
 			sol.enabled = true;
