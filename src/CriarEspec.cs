@@ -66,7 +66,7 @@ public class CriarEspec : MonoBehaviour
     {
 		
 		
-        System.Object player = null;
+        string player = null;
 	   
 		if (transform.position.x == -100)
 			player = "Player1";
