@@ -104,22 +104,19 @@ public class ControlePersonagem : MonoBehaviour
         rigidbody.constraints = RigidbodyConstraints.FreezePositionY;
         
         // Leva o Z 100 unidades para frente e volta no X e Y para a posição inicial
-		var z = transform.position.z + 100;
         var AuxiliarTransform = transform.position;
        
-        AuxiliarTransform.z = z;
+        AuxiliarTransform.z += 100;
         transform.position = AuxiliarTransform;
 		Play = true;
 		Imortal = false;
         
-        var x = posxInicial;
         AuxiliarTransform = transform.position;
-        AuxiliarTransform.x = x;
+        AuxiliarTransform.x = posxInicial;
         transform.position = AuxiliarTransform;
             
-        var y = posyInicial;
         AuxiliarTransform = transform.position;
-        AuxiliarTransform.y = y;
+        AuxiliarTransform.y = posyInicial;
         transform.position = AuxiliarTransform;
             
         EsperarInput = true;
@@ -130,14 +127,12 @@ public class ControlePersonagem : MonoBehaviour
     {
         if(Equals(TipoDeColisao, "Dir"))
         {
-                var x = 0f;
                 var AuxiliarTransform = transform.rigidbody.velocity;
-                AuxiliarTransform.x = x;
+                AuxiliarTransform.x = 0;
 				transform.rigidbody.velocity = AuxiliarTransform;
 
-                x = PosAtualX;
                 AuxiliarTransform = transform.position;
-				AuxiliarTransform.x = x;
+				AuxiliarTransform.x = PosAtualX;
 				transform.position = AuxiliarTransform;
                 
                 MoveDireita = false;
@@ -146,14 +141,12 @@ public class ControlePersonagem : MonoBehaviour
         
         if(Equals(TipoDeColisao, "Esq"))
         {
-                var x = 0f;
                 var AuxiliarTransform = transform.rigidbody.velocity;
-                AuxiliarTransform.x = x;
+                AuxiliarTransform.x = 0;
 				transform.rigidbody.velocity = AuxiliarTransform;
 
-                x = PosAtualX;
                 AuxiliarTransform = transform.position;
-				AuxiliarTransform.x = x;
+				AuxiliarTransform.x = PosAtualX;
 				transform.position = AuxiliarTransform;
 
                 MoveEsqrd = false;
@@ -163,14 +156,12 @@ public class ControlePersonagem : MonoBehaviour
         
         if(Equals(TipoDeColisao, "Cima"))
         {
-                var y = 0f;
                 var AuxiliarTransform = transform.rigidbody.velocity;
-                AuxiliarTransform.y = y;
+                AuxiliarTransform.y = 0;
 				transform.rigidbody.velocity = AuxiliarTransform;
 
-                y = PosAtualY;
                 AuxiliarTransform = transform.position;
-				AuxiliarTransform.y = y;
+				AuxiliarTransform.y = PosAtualY;
 				transform.position = AuxiliarTransform;
 
                  MoveCima = false;
@@ -179,14 +170,12 @@ public class ControlePersonagem : MonoBehaviour
         
         if(Equals(TipoDeColisao, "Baixo"))
         {
-                var y = 0f;
                 var AuxiliarTransform = transform.rigidbody.velocity;
-                AuxiliarTransform.y = y;
+                AuxiliarTransform.y = 0;
 				transform.rigidbody.velocity = AuxiliarTransform;
 
-                y = PosAtualY;
                 AuxiliarTransform = transform.position;
-				AuxiliarTransform.y = y;
+				AuxiliarTransform.y = PosAtualY;
 				transform.position = AuxiliarTransform;
 
                 MoveBaixo = false;
