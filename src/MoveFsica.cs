@@ -57,9 +57,7 @@ public class MoveFsica : MonoBehaviour
 		GameObject obj_aux = null;
 		if (clique_esquerdo)
 		{
-			Vector3 pos = new Vector3();
-			pos = obj_posaux.transform.position;
-			obj_aux = (GameObject)Instantiate(Obj_prefab, pos, transform.rotation);
+			obj_aux = (GameObject)Instantiate(Obj_prefab, obj_posaux.transform.position, transform.rotation);
 			obj_aux.name = "Bola";
 			obj_aux.rigidbody.AddRelativeForce(new Vector3(0, 400, 500));
 		}
@@ -69,9 +67,8 @@ public class MoveFsica : MonoBehaviour
 			obj_aux.transform.position = transform.position;
 			obj_aux.transform.rotation = transform.rotation;
 			obj_aux.name = "Novo";
-			float y_aux = obj_aux.transform.position.y + 2;
 			Vector3 aux = obj_aux.transform.position;
-			aux.y = y_aux;
+			aux.y += 2;
 			obj_aux.transform.position = aux;
 			obj_aux.renderer.material = mat_novo;
 			obj_aux.AddComponent(typeof(Rigidbody));
@@ -94,9 +91,8 @@ public class MoveFsica : MonoBehaviour
 		velocidade_atual = rigidbody.velocity.magnitude;
 		forca.x = Input.GetAxis("Horizontal") * forca_basica;
 		forca.z = Input.GetAxis("Vertical") * forca_basica;
-		float orientacao_y = transform.eulerAngles.y + Input.GetAxis("Mouse X") * forca_rotacao * Time.deltaTime;
 		Vector3 aux_rotacao = transform.eulerAngles;
-		aux_rotacao.y = orientacao_y;
+		aux_rotacao.y += Input.GetAxis("Mouse X") * forca_rotacao * Time.deltaTime;
 		transform.eulerAngles = aux_rotacao;
 		rigidbody.AddRelativeForce(forca);
 	}

@@ -10,9 +10,8 @@ public class Robo0 : MonoBehaviour
 	{
 		if (estado == 1)
 		{
-			float posi_aux = transform.position.x + 2 * Time.deltaTime;
 			Vector3 aux = transform.position;
-			aux.x = posi_aux;
+			aux.x += 2 * Time.deltaTime;
 			transform.position = aux;
 
 			if (transform.position.x >= 10)
@@ -22,9 +21,8 @@ public class Robo0 : MonoBehaviour
 		}
 		if (estado == 2)
 		{
-			float posi_aux = transform.position.x - 2 * Time.deltaTime;
 			Vector3 aux = transform.position;
-			aux.x = posi_aux;
+			aux.x -= 2 * Time.deltaTime;
 			transform.position = aux;
 
 			if (transform.position.x <= -10)
