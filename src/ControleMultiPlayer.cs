@@ -77,10 +77,10 @@ public class ControleMultiPlayer : MonoBehaviour
         CameraP1.camera.rect = new Rect(0f, 0, .5f, 1);
         CameraP2.camera.rect = new Rect(0.501f , 0, .5f, 1);
         
-        ControleP1Moedas = ((ControleColisao)(J1.GetComponent(typeof(ControleColisao))));
-        ControleP2Moedas = ((ControleColisao)(J2.GetComponent(typeof(ControleColisao))));
-        ControlePersonagem1 = ((ControlePersonagem) (J1.GetComponent(typeof(ControlePersonagem))));
-        ControlePersonagem2 = ((ControlePersonagem) (J2.GetComponent(typeof(ControlePersonagem))));
+        ControleP1Moedas = (ControleColisao)J1.GetComponent(typeof(ControleColisao));
+        ControleP2Moedas = (ControleColisao)J2.GetComponent(typeof(ControleColisao));
+        ControlePersonagem1 = (ControlePersonagem)J1.GetComponent(typeof(ControlePersonagem));
+        ControlePersonagem2 = (ControlePersonagem)J2.GetComponent(typeof(ControlePersonagem));
     }
     
     public void Update ()

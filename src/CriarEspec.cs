@@ -38,7 +38,7 @@ public class CriarEspec : MonoBehaviour
             {
                 Sortear();
                 ConverterPosicao();
-                AuxImortal = (GameObject)(Instantiate(PrefabImortal,new Vector3(Xrandom,Yrandom,Zrandom), new Quaternion(0,0,0,0)));
+                AuxImortal = (GameObject)Instantiate(PrefabImortal,new Vector3(Xrandom,Yrandom,Zrandom), new Quaternion(0,0,0,0));
             }
             
             Ramdom = UnityEngine.Random.Range(1,4);
@@ -46,7 +46,7 @@ public class CriarEspec : MonoBehaviour
             {
                 Sortear();
                 ConverterPosicao();
-                AuxEnergia = (GameObject) (Instantiate(PrefabEnergia,new Vector3(Xrandom,Yrandom,Zrandom), new Quaternion(0,0,0,0)));
+                AuxEnergia = (GameObject)Instantiate(PrefabEnergia,new Vector3(Xrandom,Yrandom,Zrandom), new Quaternion(0,0,0,0));
             }
             
             Ramdom = UnityEngine.Random.Range(1,4);
@@ -54,7 +54,7 @@ public class CriarEspec : MonoBehaviour
             {
                 Sortear();
                 ConverterPosicao();
-                AuxEnergiaExtra = (GameObject) (Instantiate(PrefabEnergiaExtra,new Vector3(Xrandom,Yrandom,Zrandom), new Quaternion(0,0,0,0)));
+                AuxEnergiaExtra = (GameObject)Instantiate(PrefabEnergiaExtra,new Vector3(Xrandom,Yrandom,Zrandom), new Quaternion(0,0,0,0));
             }
             
     		Primeira = false;
